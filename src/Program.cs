@@ -15,9 +15,9 @@ namespace RSAGenKey
 
         public static void GenerateRSACryptor()
         {
-            // The 512 here sets the modulus size in bits; the XML strings below carry that size
+            // The 2048 here sets the modulus size in bits; the XML strings below carry that size
             // implicitly, and RSADecrypt must receive a key of matching size.
-            RSA rsaProvider = new RSACryptoServiceProvider(512);  // RSA512位       
+            using RSA rsaProvider = new RSACryptoServiceProvider(2048);  // RSA2048位       
             string publicKey = rsaProvider.ToXmlString(false);  // 只包含公钥         
             string privateKey = rsaProvider.ToXmlString(true);  // 包含公钥和私钥 
 
@@ -41,7 +41,7 @@ namespace RSAGenKey
             // returned.
             decryptedText = "";
 
-            RSACryptoServiceProvider rsaProvider = new RSACryptoServiceProvider(512);
+            using RSACryptoServiceProvider rsaProvider = new RSACryptoServiceProvider(512);
             rsaProvider.FromXmlString(privateKeyXML);
             byte[] cipherbytes = Convert.FromBase64String(encryptedText);
             // false selects PKCS#1 v1.5 padding, so ciphertext must have been produced with the

@@ -22,6 +22,9 @@ namespace RSAGenKey.Tests
             string[] lines = File.ReadAllLines("key.txt");
             Assert.DoesNotContain("<D>", lines[0]);
             Assert.Contains("<D>", lines[1]);
+            using var key = RSA.Create();
+            key.FromXmlString(lines[1]);
+            Assert.Equal(2048, key.KeySize);
 
             Assert.True(Program.RSADecrypt(lines[1], Encrypt(lines[0], "héllo 世界"), out string text));
             Assert.Equal("héllo 世界", text);
